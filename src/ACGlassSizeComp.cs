@@ -39,7 +39,7 @@ public class ACGlassSizeComp : ACDrinkPropertyComp
 		// Every unit, including unknown ones, falls back to the same localization key.
 		switch (unit)
 		{
-			case ACGlassSize.UnitsType.ml:
+			case ACGlassSize.UnitsType.Litre:
 				localizedLabelStr = "EditDrink.GlassSizeComp.UnitLabel.Litre";
 				break;
 			

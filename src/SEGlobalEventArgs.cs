@@ -1,0 +1,9 @@
+using System;
+
+/// <summary>
+/// Base of the arguments of the framework's shared events.
+/// </summary>
+public class SEGlobalEventArgs : EventArgs {
+	
+	public SEGlobalEventArgs() {}
+}
