@@ -1,6 +1,8 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
 
 /// <summary>
 /// Static registry holding at most one component per exact type.
@@ -21,6 +23,9 @@ public class SEApplication {
 			appComponents.Add(typeof(T), comp);
 		} catch (MissingMethodException e) {
 			throw new SEMissingConstructorException(typeof(T),e);
+		} catch (TargetInvocationException e) {
+			// Activator wraps what the constructor throws; unwrapped, it passes out as it was thrown.
+			ExceptionDispatchInfo.Capture(e.InnerException).Throw();
 		}
 		return comp;
 	}

@@ -21,6 +21,7 @@ public abstract class AppTest : IDisposable
 	{
 		EngineHost.Reset();
 		ClearRegistry();
+		typeof(ACAnalytics).GetField("startSessionTime", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, -1f);
 		dataFolder = Path.Combine(Path.GetTempPath(), "bac-test-" + Guid.NewGuid().ToString("N"));
 		Environment.SetEnvironmentVariable("APP_PERSISTENT_DATA_PATH", dataFolder);
 		EngineHost.SetScreen(640, 960);
@@ -72,15 +73,23 @@ public abstract class AppTest : IDisposable
 	}
 
 	/// <summary>
-	/// Quits the app (which saves its data) and starts it again in a new world.
+	/// Quits or pauses the app (either saves its data) and starts it again in a new world.
 	/// </summary>
-	protected void RestartApp()
+	protected void RestartApp(bool quit = true)
 	{
-		EngineHost.SendQuit();
+		StopApp(quit);
+		StartApp();
+	}
+
+	/// <summary>
+	/// Quits or pauses the app, then clears the world and the registry as a new process has them.
+	/// </summary>
+	protected static void StopApp(bool quit)
+	{
+		if (quit) EngineHost.SendQuit(); else EngineHost.SendPause(true);
 		EngineHost.Reset();
 		ClearRegistry();
 		CreateFirstSceneObjects();
-		StartApp();
 	}
 
 	protected static void Frames(int count) { EngineHost.Step(count); }
