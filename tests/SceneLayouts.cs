@@ -4,7 +4,8 @@ using UnityEngine;
 /// <summary>
 /// The part the editor's prefabs play: for each scene only the objects its script's fields and
 /// GetComponent calls need, with blank sprites, handed to Resources where ACAppSceneDirector looks.
-/// Backgrounds cover the 640x960 screen; buttons sit in front (z -1), scroll areas behind (z 10).
+/// Backgrounds cover the 640x960 screen; buttons sit in front (z -6) of the scroll areas (z 0, colliders 10 deep).
+/// Templates stand at z 0 where the code keeps a copy's local position on reparenting.
 /// </summary>
 public static class SceneLayouts
 {
@@ -72,7 +73,7 @@ public static class SceneLayouts
 
 	public static SEButton Button(GameObject parent, string name, float x, float y)
 	{
-		GameObject go = Child(parent, name, new Vector3(x, y, -1f));
+		GameObject go = Child(parent, name, new Vector3(x, y, -6f));
 		Box(go, new Vector3(100f, 60f, 1f), Vector3.zero);
 		go.AddComponent<SETouchable>();
 		return go.AddComponent<SEButton>();
@@ -140,7 +141,7 @@ public static class SceneLayouts
 		GameObject root = Root("WeightSelect", out scene);
 		scene.bg = Background(root);
 		scene.barBt = Button(root, "bar", 320f, 100f);
-		GameObject picker = Child(root, "weightScroll", new Vector3(0f, 400f, 10f));
+		GameObject picker = Child(root, "weightScroll", new Vector3(0f, 400f, 0f));
 		ACWeightScrollComp comp = picker.AddComponent<ACWeightScrollComp>();
 		scene.weightScrollComp = comp;
 		comp.weightScrollComp = Scroll(picker, "SEHorizontalSelectiveScrollList", 640f, 100f, true);
@@ -176,7 +177,7 @@ public static class SceneLayouts
 		scene.noDrinkDialogPrefab = NoDrinksDialog();
 		scene.restartDialogPrefab = RestartDialog();
 
-		GameObject bar = Child(root, "bar", new Vector3(0f, 650f, 10f));
+		GameObject bar = Child(root, "bar", new Vector3(0f, 650f, 0f));
 		Scroll(bar, "SEHorizontalScrollList", 640f, 200f, true);
 		scene.barComp = bar.AddComponent<ACBarComp>();
 		GameObject drink = Child(bar, "drink", Vector3.zero);
@@ -198,7 +199,7 @@ public static class SceneLayouts
 		scene.barComp.pulledOutDrinkPrefab = pulledOut.AddComponent<ACBarCompPulledOutDrink>();
 		scene.barComp.pulledOutDrinkPrefab.drinkImage = Sprite(pulledOut, "image", Vector3.zero, 40f, 60f);
 
-		GameObject receipt = Child(root, "receipt", new Vector3(0f, 150f, 10f));
+		GameObject receipt = Child(root, "receipt", new Vector3(0f, 150f, 0f));
 		BoxCollider receiptCollider = Box(receipt, new Vector3(640f, 300f, 10f), new Vector3(320f, 150f, 0f));
 		Scroll(receipt, "SEHorizontalScrollList", 640f, 300f, true);
 		scene.receiptComp = receipt.AddComponent<ACReceiptComp>();
@@ -208,7 +209,7 @@ public static class SceneLayouts
 		sectionComp.daySeparator = Sprite(section, "daySeparator", Vector3.zero, 4f, 300f);
 		sectionComp.label = Child(section, "label", new Vector3(40f, 20f, 0f)).AddComponent<ACReceiptCompSectionLabel>();
 		sectionComp.label.startTimeText = Text(sectionComp.label.gameObject, "startTime", Vector3.zero);
-		GameObject drinks = Child(section, "drinks", new Vector3(0f, 100f, 0f));
+		GameObject drinks = Child(section, "drinks", new Vector3(0f, 100f, -1f));
 		sectionComp.drinks = drinks.AddComponent<ACReceiptCompSectionDrinks>();
 		GameObject receiptDrink = Child(drinks, "drink", Vector3.zero);
 		Box(receiptDrink, new Vector3(40f, 60f, 1f), new Vector3(20f, 30f, 0f));
@@ -264,10 +265,10 @@ public static class SceneLayouts
 		scene.editedDrinkComp = edited.AddComponent<ACEditedDrinkComp>();
 		scene.editedDrinkComp.nameLabel = Text(edited, "name", Vector3.zero);
 		scene.editedDrinkComp.drinkImage = Sprite(edited, "image", Vector3.zero, 80f, 160f);
-		GameObject alcohol = Child(root, "alcoholVolume", new Vector3(100f, 300f, 10f));
+		GameObject alcohol = Child(root, "alcoholVolume", new Vector3(100f, 300f, 0f));
 		scene.alcoholVolumeComp = alcohol.AddComponent<ACAlcoholVolumeComp>();
 		PropertyPicker(scene.alcoholVolumeComp, alcohol);
-		GameObject glass = Child(root, "glassSize", new Vector3(390f, 300f, 10f));
+		GameObject glass = Child(root, "glassSize", new Vector3(390f, 300f, 0f));
 		scene.glassSizeComp = glass.AddComponent<ACGlassSizeComp>();
 		PropertyPicker(scene.glassSizeComp, glass);
 		scene.alcoholVolumeComp.unitLabel = Text(alcohol, "unit", new Vector3(170f, 200f, 0f));
@@ -316,7 +317,7 @@ public static class SceneLayouts
 		GameObject lineEnd = Child(templates, "graphLineEnd", Vector3.zero);
 		lineEnd.AddComponent<ACGraphLineEnd>();
 
-		GameObject area = Child(root, "graphScroll", new Vector3(0f, 300f, 10f));
+		GameObject area = Child(root, "graphScroll", new Vector3(0f, 300f, 0f));
 		SEScrollComponent scroll = Scroll(area, "SEScrollComponentContent", 640f, 458f, true);
 		GameObject content = Child(area, "content", Vector3.zero);
 		scroll.Content = content;
@@ -337,7 +338,7 @@ public static class SceneLayouts
 		graph.ValuesAxis.Value1DottedLine = Text(axis, "value1Line", new Vector3(600f, 0f, 0f));
 		graph.ValuesAxis.Value2DottedLine = Text(axis, "value2Line", new Vector3(600f, 0f, 0f));
 
-		GameObject info = Child(root, "detailedInfo", new Vector3(350f, 160f, -1f));
+		GameObject info = Child(root, "detailedInfo", new Vector3(350f, 160f, -6f));
 		Box(info, new Vector3(580f, 200f, 1f), new Vector3(290f, 0f, 0f));
 		info.AddComponent<SETouchable>();
 		info.AddComponent<SEDraggable>().MoveEnabled = false;
@@ -367,7 +368,7 @@ public static class SceneLayouts
 		scene.gaCheck = Child(scene.gaButton.gameObject, "check", Vector3.zero).AddComponent<SpriteRenderer>();
 		scene.notSelSprite = new Sprite();
 		scene.selSprite = new Sprite();
-		GameObject about = Child(root, "about", new Vector3(20f, 300f, 10f));
+		GameObject about = Child(root, "about", new Vector3(20f, 300f, 0f));
 		Scroll(about, "SEVerticalScrollList", 600f, 500f, false);
 		ACAboutScrollComp comp = about.AddComponent<ACAboutScrollComp>();
 		comp.sectionTitlePrefab = AboutText(about, "title");
