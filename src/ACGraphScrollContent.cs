@@ -83,6 +83,7 @@ public class ACGraphScrollContent : SEScrollComponentContent
     }
     
     InitDottedGreenLine(maxPermille);
+    InitDottedWhiteLine(maxPermille);
     InitDottedRedLine(maxPermille);
     
     // The last unit drives the info shown when the level reaches zero. For example, with 20-minute

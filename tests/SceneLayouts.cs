@@ -300,9 +300,9 @@ public static class SceneLayouts
 		templates.SetActive(false);
 		GameObject dottedLine = Child(templates, "dottedLine", Vector3.zero);
 		ACDottedLine dotted = dottedLine.AddComponent<ACDottedLine>();
-		dotted.GreenLineDot = Child(dottedLine, "greenDot", Vector3.zero);
-		dotted.WhiteLineDot = Child(dottedLine, "whiteDot", Vector3.zero);
-		dotted.RedLineDot = Child(dottedLine, "redDot", Vector3.zero);
+		dotted.GreenLineDot = Child(templates, "greenDot", Vector3.zero);
+		dotted.WhiteLineDot = Child(templates, "whiteDot", Vector3.zero);
+		dotted.RedLineDot = Child(templates, "redDot", Vector3.zero);
 		GameObject point = Child(templates, "graphPoint", Vector3.zero);
 		Box(point, new Vector3(40f, 40f, 1f), Vector3.zero);
 		point.AddComponent<SETouchable>();
