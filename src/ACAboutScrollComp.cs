@@ -23,13 +23,13 @@ public class ACAboutScrollComp : MonoBehaviour
     List<SEListItem> scrollItems = new List<SEListItem>();
     
     scrollItems.Add(InstantiateSectionTitle("Info.AboutAppTitle"));
-    scrollItems.Add(Instantiate(titleGapPrefab));
+    scrollItems.Add(InstantiateGap(titleGapPrefab));
     scrollItems.Add(InstantiateSectionText("Info.AboutAppText"));
     
-    scrollItems.Add(Instantiate(sectionsGapPrefab));
+    scrollItems.Add(InstantiateGap(sectionsGapPrefab));
     
     scrollItems.Add(InstantiateSectionTitle("Info.AboutGalmeBexTitle"));
-    scrollItems.Add(Instantiate(titleGapPrefab));
+    scrollItems.Add(InstantiateGap(titleGapPrefab));
     scrollItems.Add(InstantiateSectionText("Info.AboutGalmeBexText"));
     
     vScrollList.AddListItems(scrollItems);
@@ -66,6 +66,12 @@ public class ACAboutScrollComp : MonoBehaviour
     return titleText.GetComponent<SEColliderListItem>();
   }
   
+  private SEColliderListItem InstantiateGap(SEColliderListItem gapPrefab) {
+    SEColliderListItem gap = Instantiate(gapPrefab);
+    gap.gameObject.SetActive(true);
+    return gap;
+  }
+
   private string GetLocalizedText(string textKey) {
 	  SELocalizedItem item = SEApplication.GetAppComponent<SETextLocalization>().GetLocalizedItem(textKey);
 	  if (item == null) {

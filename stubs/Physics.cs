@@ -26,10 +26,14 @@ namespace UnityEngine
 		public Vector3 center { get { return boxCenter; } set { boxCenter = value; } }
 		public Vector3 size { get { return boxSize; } set { boxSize = value; } }
 
+		/// <summary>
+		/// Empty for a disabled collider or an inactive object, as in Unity.
+		/// </summary>
 		public override Bounds bounds
 		{
 			get
 			{
+				if (!IsActive) return new Bounds(Vector3.zero, Vector3.zero);
 				Vector3 half = boxSize * 0.5f;
 				Bounds result = new Bounds(transform.TransformPoint(boxCenter), Vector3.zero);
 				for (int i = 0; i < 8; i++)
