@@ -262,7 +262,6 @@ namespace UnityEngine
 		public override string name { get { return owner.name; } set { owner.name = value; } }
 
 		public T GetComponent<T>() { return owner.GetComponent<T>(); }
-		public T[] GetComponents<T>() { return owner.GetComponents<T>(); }
 		public T[] GetComponentsInChildren<T>() { return owner.GetComponentsInChildren<T>(); }
 	}
 

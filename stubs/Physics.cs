@@ -50,7 +50,6 @@ namespace UnityEngine
 	{
 		public Collider collider { get; internal set; }
 		public float distance { get; internal set; }
-		public Vector3 point { get; internal set; }
 	}
 
 	public static class Physics
@@ -68,7 +67,6 @@ namespace UnityEngine
 					RaycastHit hit = new RaycastHit();
 					hit.collider = collider;
 					hit.distance = distance;
-					hit.point = ray.GetPoint(distance);
 					hits.Add(hit);
 				}
 			}

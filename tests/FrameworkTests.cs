@@ -176,6 +176,14 @@ public class FrameworkTests : AppTest
 		Drag(new Vector2(100f, 100f), new Vector2(300f, 100f));
 		Assert.Equal(1, clicks);
 		Assert.Null(SEApplication.GetAppComponent<SETouchFocus>().TouchFocus);
+
+		EngineHost.SetMouse(new Vector2(80f, 90f), true, true, false);
+		Frames(1);
+		EngineHost.SetMouse(new Vector2(85f, 90f), false, true, false);
+		Frames(1);
+		EngineHost.SetMouse(new Vector2(85f, 90f), false, false, true);
+		Frames(1);
+		Assert.Equal(2, clicks);
 	}
 
 	[Fact]
