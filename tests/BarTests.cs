@@ -45,7 +45,7 @@ public class BarTests : AppTest
 
 	private static Vector2 Center(Component component) { return component.GetComponent<Collider>().bounds.center; }
 
-	private static int DrinkId(ACBarScene scene, ACBarCompDrink drink)
+	private static int DrinkId(ACBarCompDrink drink)
 	{
 		return Array.FindIndex(ACApplication.AppData.Drinks.GetDrinks(), d => d.BarCompSpriteName == drink.drinkImage.Collection.spriteDefinitions[drink.drinkImage.spriteId].name) + 1;
 	}
@@ -108,7 +108,7 @@ public class BarTests : AppTest
 		Tap(Center(wine));
 		Frames(60);
 		Assert.NotNull(Scene<ACEditDrinkScene>());
-		Assert.Equal(DrinkId(scene, wine), ACApplication.AppData.EditDrinkSceneData.EditedDrinkId);
+		Assert.Equal(DrinkId(wine), ACApplication.AppData.EditDrinkSceneData.EditedDrinkId);
 	}
 
 	[Fact]
