@@ -1,4 +1,5 @@
 using System.Xml;
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -28,12 +29,10 @@ public class ACAlcoholVolume {
 	/// <param name="alcoholVolumePersistData"></param>
 	public ACAlcoholVolume(ACAlcoholVolumeData_v1_0 alcoholVolumePersistData, XmlNode alcoholVolumeNode) {
 		this.alcoholVolumePersistData = alcoholVolumePersistData;
-		// float.Parse uses the current culture, so on a locale with a decimal comma a value such
-		// as "4.5" in the XML can fail to parse or be read differently.
-		valueDef = float.Parse(alcoholVolumeNode["valueDef"].InnerText);
-		valueInc = float.Parse(alcoholVolumeNode["valueInc"].InnerText);
-		valueMin = float.Parse(alcoholVolumeNode["valueMin"].InnerText);
-		valueMax = float.Parse(alcoholVolumeNode["valueMax"].InnerText);
+		valueDef = float.Parse(alcoholVolumeNode["valueDef"].InnerText, CultureInfo.InvariantCulture);
+		valueInc = float.Parse(alcoholVolumeNode["valueInc"].InnerText, CultureInfo.InvariantCulture);
+		valueMin = float.Parse(alcoholVolumeNode["valueMin"].InnerText, CultureInfo.InvariantCulture);
+		valueMax = float.Parse(alcoholVolumeNode["valueMax"].InnerText, CultureInfo.InvariantCulture);
 	}
 
 	/// <summary>

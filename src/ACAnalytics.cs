@@ -69,8 +69,8 @@ public class ACAnalytics
 
 		Debug.Log("GA: Start Session");
 		
-		// The first call only records the start time; a later call within one second of that time
-		// is treated as the same start and is dropped.
+		// Each start records its time; a later call within one second of the last start is treated
+		// as the same start and is dropped.
 		if (startSessionTime < 0)
 		{
 			startSessionTime = Time.realtimeSinceStartup;
@@ -79,6 +79,10 @@ public class ACAnalytics
 		else if (Mathf.Abs(Time.realtimeSinceStartup - startSessionTime) < 1)
 		{
 			return;
+		}
+		else
+		{
+			startSessionTime = Time.realtimeSinceStartup;
 		}
 		
 		AnalyticsLogEvent("Application", "Application Start", 1);

@@ -134,7 +134,8 @@ public class ACBACCalculator
 
 	private int GetUnitSinceStart(DateTime startingTime, DateTime time)
 	{
-		int minutesSinceStart = GetMinutesSinceStart(startingTime, time);
+		// Counted from the start of the clock-aligned unit that holds startingTime (StartingUnit).
+		int minutesSinceStart = GetMinutesSinceStart(startingTime.Date.AddMinutes(GetUnitFromDateTime(startingTime) * this.unitLength), time);
 		int unitSinceStart = (int)Math.Floor(minutesSinceStart / (float)this.unitLength);
 		return unitSinceStart;
 	}

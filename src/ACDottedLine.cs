@@ -35,7 +35,7 @@ public class ACDottedLine : MonoBehaviour
 		// presna delka mezery
 		float exactSpacing = length / (float)stepsCount - spriteWidth;
 		// pocatecni vzdalenost mezery od okraje grafu
-		float stepDistance = spriteWidth + (2.0f*exactSpacing);
+		float stepDistance = spriteWidth + exactSpacing;
 		// pocatecni pozice
 		float startownPos = spriteWidth / 2.0f + exactSpacing;
 		// cilova pozice

@@ -1,4 +1,5 @@
 using System.Xml;
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -26,10 +27,10 @@ public class ACDrink {
 		nameTextKey = drinkNode["nameTextKey"].InnerText;
 		spriteNameBase = drinkNode["spriteNameBase"].InnerText;
 		barCompLabelCenterPos = new Vector2(
-			float.Parse(drinkNode["barCompLabelCenterPos"]["x"].InnerText),
-			float.Parse(drinkNode["barCompLabelCenterPos"]["y"].InnerText));
-		barCompDrinkWidth = float.Parse(drinkNode["barCompDrinkWidth"].InnerText);
-		receiptCompDrinkWidth = float.Parse(drinkNode["receiptCompDrinkWidth"].InnerText);
+			float.Parse(drinkNode["barCompLabelCenterPos"]["x"].InnerText, CultureInfo.InvariantCulture),
+			float.Parse(drinkNode["barCompLabelCenterPos"]["y"].InnerText, CultureInfo.InvariantCulture));
+		barCompDrinkWidth = float.Parse(drinkNode["barCompDrinkWidth"].InnerText, CultureInfo.InvariantCulture);
+		receiptCompDrinkWidth = float.Parse(drinkNode["receiptCompDrinkWidth"].InnerText, CultureInfo.InvariantCulture);
 		// The XML node and the persisted record must describe the same drink id; both parts are
 		// read from the one pair.
 		alcoholVolume = new ACAlcoholVolume(drinkPersistData.alcoholVolume, drinkNode["alcoholVolume"]);

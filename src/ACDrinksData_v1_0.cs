@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Diagnostics;           // Stopwatch
+using System.Globalization;
 using System.Xml;
 
 public class ACDrinksData_v1_0
@@ -56,9 +57,7 @@ public class ACDrinksData_v1_0
     private ACAlcoholVolumeData_v1_0 InitAlcoholVolume(XmlNode alcoholVolumeNode)
     {
         string unit = alcoholVolumeNode["unit"].InnerText;
-        // float.Parse follows the current culture, so a decimal point may fail to parse under a
-        // locale that uses a comma.
-        float valueDef = float.Parse(alcoholVolumeNode["valueDef"].InnerText);
+        float valueDef = float.Parse(alcoholVolumeNode["valueDef"].InnerText, CultureInfo.InvariantCulture);
 
         ACAlcoholVolumeData_v1_0 alcoholVolume = new ACAlcoholVolumeData_v1_0();
         alcoholVolume.Initialize(unit, valueDef);
@@ -69,7 +68,7 @@ public class ACDrinksData_v1_0
     private ACGlassSizeData_v1_0 InitGlassSize(XmlNode glassSizeNode)
     {
         string unit = glassSizeNode["unit"].InnerText;
-        float valueDef = float.Parse(glassSizeNode["valueDef"].InnerText);
+        float valueDef = float.Parse(glassSizeNode["valueDef"].InnerText, CultureInfo.InvariantCulture);
 
         ACGlassSizeData_v1_0 glassSize = new ACGlassSizeData_v1_0();
         glassSize.Initialize(unit, valueDef);

@@ -1,4 +1,5 @@
 using System.Xml;
+using System.Globalization;
 using UnityEngine;
 
 public class ACGlassSize {
@@ -24,10 +25,10 @@ public class ACGlassSize {
 	/// <param name="glassSizePersistData"></param>
 	public ACGlassSize(ACGlassSizeData_v1_0 glassSizePersistData, XmlNode glassSizeNode) {
 		this.glassSizePersistData = glassSizePersistData;
-		valueDef = float.Parse(glassSizeNode["valueDef"].InnerText);
-		valueInc = float.Parse(glassSizeNode["valueInc"].InnerText);
-		valueMin = float.Parse(glassSizeNode["valueMin"].InnerText);
-		valueMax = float.Parse(glassSizeNode["valueMax"].InnerText);
+		valueDef = float.Parse(glassSizeNode["valueDef"].InnerText, CultureInfo.InvariantCulture);
+		valueInc = float.Parse(glassSizeNode["valueInc"].InnerText, CultureInfo.InvariantCulture);
+		valueMin = float.Parse(glassSizeNode["valueMin"].InnerText, CultureInfo.InvariantCulture);
+		valueMax = float.Parse(glassSizeNode["valueMax"].InnerText, CultureInfo.InvariantCulture);
 	}
 
 	/// <summary>

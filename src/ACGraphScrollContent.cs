@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -92,7 +93,7 @@ public class ACGraphScrollContent : SEScrollComponentContent
     int lastUnit = startingUnit + permilleValues.Count - 1;
     int elapsedDays;
     string lastTime = GetFormattedTime(lastUnit, out elapsedDays);
-    int lastTimeMinutes = (int)(Mathf.Floor(((float)lastUnit)) % 24);
+    int lastTimeMinutes = (int)(Mathf.Floor(lastUnit * minutesInUnit / 60f) % 24);
     int lastTimeHours = (int)Mathf.Floor((lastUnit - startingUnit) * minutesInUnit / 60f);
     DetailedInfo.SetZeroPromilleInfo(lastTimeMinutes, elapsedDays, lastTimeHours, maxPermille);
     // Adds 800 px after the last sample so the end of the graph can scroll past the left edge.
@@ -211,11 +212,10 @@ public class ACGraphScrollContent : SEScrollComponentContent
   }
 
   private string GetFormattedTime(float hour, out int elapsedDays) {
-    float totalMinutes = hour * minutesInUnit;
+    // Rounded to whole minutes first, so a fraction just below a whole hour rolls over to it.
+    float totalMinutes = Mathf.Round(hour * minutesInUnit);
     float totalHours = totalMinutes / 60;
     int wholeHours = (int)Mathf.Floor(totalHours);
-    // Rounding can give 60 minutes, for example "05:60", when the fraction is just below a whole
-    // hour.
     int minutes = (int)Mathf.Round((totalHours - wholeHours) * 60);
     int totalWholeHours = wholeHours;
     wholeHours = wholeHours % 24;
@@ -303,9 +303,8 @@ public class ACGraphScrollContent : SEScrollComponentContent
     if (item == null) {
       return;
     }
-    // float.Parse uses the current culture and throws when the localized value is missing or
-    // malformed.
-    float maxAllowedPermilleLevel = float.Parse(item["MaxAllowedPermilleLevel"]);
+    // float.Parse throws when the localized value is missing or malformed.
+    float maxAllowedPermilleLevel = float.Parse(item["MaxAllowedPermilleLevel"], CultureInfo.InvariantCulture);
     if (maxAllowedPermilleLevel <= 0f) {
       return;
     }
@@ -330,7 +329,7 @@ public class ACGraphScrollContent : SEScrollComponentContent
     if (item == null) {
       return;
     }
-    float maxAllowedPermilleLevel = float.Parse(item["MaxAllowedPermilleLevel"]);
+    float maxAllowedPermilleLevel = float.Parse(item["MaxAllowedPermilleLevel"], CultureInfo.InvariantCulture);
     if (maxAllowedPermilleLevel <= 0f) {
       return;
     }
@@ -352,7 +351,7 @@ public class ACGraphScrollContent : SEScrollComponentContent
     if (item == null) {
       return;
     }
-    float maxAllowedPermilleLevel = float.Parse(item["MaxAllowedPermilleLevel"]);
+    float maxAllowedPermilleLevel = float.Parse(item["MaxAllowedPermilleLevel"], CultureInfo.InvariantCulture);
     if (maxAllowedPermilleLevel <= 0f) {
       return;
     }

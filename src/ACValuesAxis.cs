@@ -45,7 +45,7 @@ public class ACValuesAxis : MonoBehaviour
     Value3.Text += "\n" + GetFormattedMgL(maxValue2);
     Value4.Text += "\n" + GetFormattedMgL(maxValue3);
     
-    string zeroText = GetFormatedNumber(0f);
+    string zeroText = GetFormatedNumber(0f) + "\n" + GetFormattedMgL(0f);
     if (Value1.Text == Value2.Text || Value1.Text == zeroText) {
       Value1.gameObject.SetActive(false);
     }

@@ -193,12 +193,11 @@ public class SEDraggable : MonoBehaviour, SEITouchableListener
 	{
 		// Se não recebeu movimento, não terá como saber a velocidade. Terá que fazer o último calculo.
 		Vector3 intersectionPoint;
-		if(!draggingSpeedValid && TouchIntersectsDraggingPlane(touch, out intersectionPoint))
+		// With no time since touch down the speed stays zero, as OnTouchDown set it.
+		if(!draggingSpeedValid && Time.time > timePosition.time && TouchIntersectsDraggingPlane(touch, out intersectionPoint))
 		{
 			Vector3 newObjectPosition = intersectionPoint + objectDeltaPosition;
 			
-			// If release comes in the same frame as touch down, the time difference is zero and
-			// the division gives infinity or NaN.
 			draggingSpeed = (newObjectPosition - timePosition.position) / (Time.time - timePosition.time);
 		}
 	}

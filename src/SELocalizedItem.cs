@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// One translated entry; the Text and Size children are lifted into properties and all children
@@ -30,9 +31,7 @@ public class SELocalizedItem {
 		foreach(KeyValuePair<string, string> kv in data) {
 			switch (kv.Key) {
 				case "Text": text = kv.Value; break;
-				// Uses float.Parse with the current culture, so a decimal separator can parse
-				// differently per device.
-				case "Size": size = float.Parse(kv.Value); break;
+				case "Size": size = float.Parse(kv.Value, CultureInfo.InvariantCulture); break;
 			}
 		}
 	}

@@ -25,6 +25,8 @@ public abstract class SEScene : MonoBehaviour {
 	}
 	
 	private void DisableTouch() {
+		// A blocker left by an earlier disable is removed, so enabling again removes every one.
+		EnableTouch();
 		// The first collider seeds the bounds, since encapsulating from zero would drag in the
 		// origin.
 		Bounds bounds = new Bounds(Vector3.zero, Vector3.zero);
@@ -55,9 +57,6 @@ public abstract class SEScene : MonoBehaviour {
 		return coll;
 	}
 	
-	/// <summary>
-	/// Disabling twice creates a second blocker, and only the latest is tracked for removal.
-	/// </summary>
 	private void EnableTouch() {
 		if (touchDisabledCollider != null)
 			GameObject.Destroy(touchDisabledCollider.gameObject);

@@ -45,12 +45,12 @@ public abstract class SESelectiveScrollList : SEScrollList {
 	/// <param name="listItem">The list item to add.</param>
 	public override void AddListItem(SEListItem listItem) {
 		base.AddListItem(listItem);
+		contentValid = false;
 		// The first item added to an empty list is scrolled to at once, with no animation.
 		if(items.Count == 1) {
 			// This is the first list item, select it
 			SetSelectedListItem(listItem, 0f);
 		}
-		contentValid = false;
 	}
 	
 	/// <summary>
@@ -59,13 +59,13 @@ public abstract class SESelectiveScrollList : SEScrollList {
 	/// <param name="listItems">List items.</param>
 	public override void AddListItems(List<SEListItem> listItems) {
 		base.AddListItems(listItems);
+		contentValid = false;
 		// True only when the list was empty before this call, so the first added item becomes
 		// selected at once.
 		if(items.Count == listItems.Count && listItems.Count > 0) {
 			// This is the first set of list items, select the first one
 			SetSelectedListItem(items[0], 0f);
 		}
-		contentValid = false;
 	}
 	
 	/// <summary>

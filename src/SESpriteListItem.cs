@@ -41,9 +41,8 @@ public class SESpriteListItem : SEListItem {
 	/// </summary>
 	/// <param name="position">Position.</param>
 	public override void SetPosition(Vector2 position) {
-		// Keeps the world z but writes it as a local z, which only matches when the parent has no
-		// z offset.
-		Vector3 pos = new Vector3(position.x, position.y, transform.position.z);
+		// Keeps the local z.
+		Vector3 pos = new Vector3(position.x, position.y, transform.localPosition.z);
 		tk2dBaseSprite sprite = gameObject.GetComponent<tk2dBaseSprite>();
 		if(sprite != null) {
 			Bounds b = sprite.GetBounds();

@@ -24,10 +24,12 @@ public class SETimerManager : SEAppComponent {
 	}
 	
 	public void Update(float deltaTime) {		
-		// Uses an index so that a timer removing itself while it runs does not break the loop,
-		// though the timer after it skips that frame.
+		// Uses an index so that a timer removing itself while it runs does not break the loop;
+		// the index then steps back, so the timer after it still runs that frame.
 		for (int i=0;i<timers.Count;i++) {
-			timers[i].Update(deltaTime);
+			SETimer timer = timers[i];
+			timer.Update(deltaTime);
+			if (i < timers.Count && timers[i] != timer) i--;
 		}	
 	}
 	

@@ -101,7 +101,7 @@ public class SETouchable : MonoBehaviour{
 	public void CancelTouch(){
 
 		// Odebere focus
-		RemoveTouchFocus();
+		if(touchActive == true) RemoveTouchFocus();
 		
 		// Pokud je dotyk aktivni, posle se zprava "OnTouchCanceled" a dotyk se ukonci.
 		if(touchActive == true){

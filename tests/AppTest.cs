@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
 using UnityEngine;
@@ -16,6 +17,7 @@ public abstract class AppTest : IDisposable
 	private readonly string dataFolder;
 	private readonly StringWriter output = new StringWriter();
 	private readonly TextWriter originalOutput = Console.Out;
+	private readonly CultureInfo originalCulture = CultureInfo.CurrentCulture;
 
 	protected AppTest()
 	{
@@ -32,6 +34,7 @@ public abstract class AppTest : IDisposable
 	public void Dispose()
 	{
 		Console.SetOut(originalOutput);
+		CultureInfo.CurrentCulture = originalCulture;
 		EngineHost.Reset();
 		ClearRegistry();
 		if (Directory.Exists(dataFolder)) Directory.Delete(dataFolder, true);
@@ -90,6 +93,14 @@ public abstract class AppTest : IDisposable
 		EngineHost.Reset();
 		ClearRegistry();
 		CreateFirstSceneObjects();
+	}
+
+	/// <summary>
+	/// Runs the rest of the test under the named culture; "" keeps the machine's.
+	/// </summary>
+	protected static void UseCulture(string name)
+	{
+		if (name.Length > 0) CultureInfo.CurrentCulture = new CultureInfo(name);
 	}
 
 	protected static void Frames(int count) { EngineHost.Step(count); }

@@ -209,6 +209,7 @@ public class BarTests : AppTest
 		ACNoDrinksDialog dialog = Assert.Single(FindAll<ACNoDrinksDialog>());
 		Assert.Equal(new Vector3(320f, 480f, -7f), dialog.transform.position);
 		Assert.False(scene.SceneEnabled);
+		scene.SceneEnabled = false;
 		Press(scene.HelpButton);
 		Assert.Same(scene, Scene<ACBarScene>());
 

@@ -136,14 +136,8 @@ public class FrameworkTests : AppTest
 	[Fact]
 	public void ScrollTweenFinishesAtItsTargetAndIsCanceledByANewPositionMidway()
 	{
-		GameObject go = new GameObject("scroll");
-		go.SetActive(false);
-		SEScrollComponent scroll = go.AddComponent<SEScrollComponent>();
-		scroll.ContentClass = "SEHorizontalScrollList";
-		go.SetActive(true);
-		GameObject wide = new GameObject("wide");
-		wide.AddComponent<BoxCollider>().size = new Vector3(1000f, 300f, 1f);
-		((SEScrollList)scroll.ScrollContent).AddListItem(wide.AddComponent<SEColliderListItem>());
+		SEScrollComponent scroll = Scroll("SEHorizontalScrollList");
+		((SEScrollList)scroll.ScrollContent).AddListItem(Item(1000f));
 		List<string> events = new List<string>();
 		scroll.HorizontalMoveStarted += (s, e) => events.Add("started");
 		scroll.HorizontalMoveFinished += (s, e) => events.Add("finished " + e.ScrollContentTransform.localPosition.x);
@@ -160,6 +154,53 @@ public class FrameworkTests : AppTest
 		Assert.Equal(new List<string> { "started", "finished 0", "started", "canceled", "started", "finished -50" }, events);
 		Assert.Equal(-50f, scroll.ContentPosition.x);
 		Assert.False(scroll.Scrolling);
+	}
+
+	[Fact]
+	public void ReleaseInAFrameWithoutTimeLeavesTheScrollWhereItIs()
+	{
+		SEScrollComponent scroll = Scroll("SEHorizontalScrollList");
+		((SEScrollList)scroll.ScrollContent).AddListItem(Item(1000f));
+
+		EngineHost.SetTouch(0, new Vector2(100f, 100f), TouchPhase.Began);
+		EngineHost.Step(1, 0f);
+		EngineHost.SetTouch(0, new Vector2(150f, 100f), TouchPhase.Ended);
+		EngineHost.Step(1, 0f);
+		Frames(60);
+
+		Assert.Equal(0f, scroll.ContentPosition.x);
+	}
+
+	[Fact]
+	public void SelectiveListSelectsItsFirstItemsAddedAfterAFrameEmpty()
+	{
+		SEHorizontalSelectiveScrollList single = (SEHorizontalSelectiveScrollList)Scroll("SEHorizontalSelectiveScrollList").ScrollContent;
+		SEHorizontalSelectiveScrollList batch = (SEHorizontalSelectiveScrollList)Scroll("SEHorizontalSelectiveScrollList").ScrollContent;
+		Frames(1);
+		SEListItem first = Item(100f);
+
+		single.AddListItem(first);
+		batch.AddListItems(new List<SEListItem> { Item(100f), Item(100f) });
+
+		Assert.Same(first, single.GetSelectedListItem());
+		Assert.Equal(150f, batch.transform.localPosition.x);
+	}
+
+	private static SEScrollComponent Scroll(string contentClass)
+	{
+		GameObject go = new GameObject("scroll");
+		go.SetActive(false);
+		SEScrollComponent scroll = go.AddComponent<SEScrollComponent>();
+		scroll.ContentClass = contentClass;
+		go.SetActive(true);
+		return scroll;
+	}
+
+	private static SEListItem Item(float width)
+	{
+		GameObject go = new GameObject("item");
+		go.AddComponent<BoxCollider>().size = new Vector3(width, 300f, 1f);
+		return go.AddComponent<SEColliderListItem>();
 	}
 
 	[Fact]

@@ -57,17 +57,47 @@ public class GraphTests : AppTest
 		}
 	}
 
-	[Fact]
-	public void ManCurveFromTwoHoursRunsPastMidnight()
+	[Theory]
+	[InlineData("")]
+	[InlineData("de-DE")]
+	public void ManCurveFromTwoHoursRunsPastMidnight(string culture)
 	{
+		UseCulture(culture);
 		ACGraphScene scene = OpenManGraph();
 
 		AssertCurve(scene, ManValues);
+		Assert.True(scene.GraphScrollContent.ValuesAxis.Value1DottedLine.gameObject.activeSelf);
 		Assert.Equal(6, InContent<ACGraphLine>(scene).Length);
 		List<string> times = new List<ACTimePoint>(InContent<ACTimePoint>(scene)).ConvertAll(t => t.ccText.Text);
 		Assert.Equal(new List<string> { "21:00", "22:00", "23:00", "00:00", "01:00", "02:00" }, times);
 		GameObject midnight = Array.Find(InContent<ACDottedLine>(scene), line => line.transform.parent == scene.GraphScrollContent.transform).gameObject;
 		Assert.Equal(new Vector3(400f, 0f, -1f), midnight.transform.localPosition);
+	}
+
+	[Fact]
+	public void UnitsAreCountedFromTheClockHourOfTheFirstDrink()
+	{
+		StartApp();
+		List<ACDrink> beer = new List<ACDrink> { ACApplication.AppData.Drinks.GetDrink(1) };
+		ACBACCalculator calculator = new ACBACCalculator(60, ACSex.Male, 80);
+		calculator.AddDrinks(new DateTime(1, 1, 1, 22, 45, 0), beer);
+		calculator.AddDrinks(new DateTime(1, 1, 1, 21, 50, 0), beer);
+
+		calculator.Compute();
+
+		Assert.Equal(21, calculator.StartingUnit);
+		Assert.Equal(20f / 56f, calculator.PermilleValues[1], 4);
+		Assert.Equal(32f / 56f, calculator.PermilleValues[2], 4);
+	}
+
+	[Fact]
+	public void ZeroLevelTimeIsTheClockHourAlsoForUnitsShorterThanAnHour()
+	{
+		ACGraphScene scene = OpenManGraph();
+
+		scene.GraphScrollContent.DisplayGraph(new List<float> { 0f, 0.5f, 0.3f, 0f }, 20, 63);
+
+		Assert.Equal("Retour à 0‰ dans 1 h, à 22:00.", scene.GraphScrollContent.DetailedInfo.InfoText.GetComponent<CCText>().Text);
 	}
 
 	[Fact]

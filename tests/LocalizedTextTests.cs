@@ -19,9 +19,12 @@ public class LocalizedTextTests : AppTest
 		return go;
 	}
 
-	[Fact]
-	public void SELocalizedTextSetsTextAndSizeFromItsKey()
+	[Theory]
+	[InlineData("")]
+	[InlineData("de-DE")]
+	public void SELocalizedTextSetsTextAndSizeFromItsKey(string culture)
 	{
+		UseCulture(culture);
 		StartApp();
 
 		GameObject title = Make<SELocalizedText>("Info.AboutAppTitle");

@@ -91,13 +91,19 @@ public class StartTests : AppTest
 		}
 	}
 
-	[Fact]
-	public void EachDrinkLoadsWithDefaultsReachableFromTheMinimumInWholeSteps()
+	[Theory]
+	[InlineData("")]
+	[InlineData("de-DE")]
+	public void EachDrinkLoadsWithDefaultsReachableFromTheMinimumInWholeSteps(string culture)
 	{
+		UseCulture(culture);
 		StartApp();
 		ACDrink[] drinks = ACApplication.AppData.Drinks.GetDrinks();
 
 		Assert.Equal(5, drinks.Length);
+		Assert.Equal(0.5f, drinks[0].GlassSize.ValueAct);
+		Assert.Equal(0.05f, drinks[0].GlassSize.ValueInc);
+		Assert.Equal(0.5f, drinks[0].AlcoholVolume.ValueMin);
 		foreach (ACDrink drink in drinks)
 		{
 			Assert.True(drink.IsDefault());
