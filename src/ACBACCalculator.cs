@@ -66,7 +66,8 @@ public class ACBACCalculator
 		DateTime startingTime = FindStartingTime();
 		this.startingUnit = GetUnitFromDateTime(startingTime);
 
-		ComputeEthanolWeights(startingTime);
+		// Units are counted from the start of the clock-aligned unit that holds the first drink.
+		ComputeEthanolWeights(startingTime.Date.AddMinutes(this.startingUnit * this.unitLength));
 		ComputePermilleValues();
 
 		RemovePrefixAndSuffixZeros();
@@ -134,8 +135,7 @@ public class ACBACCalculator
 
 	private int GetUnitSinceStart(DateTime startingTime, DateTime time)
 	{
-		// Counted from the start of the clock-aligned unit that holds startingTime (StartingUnit).
-		int minutesSinceStart = GetMinutesSinceStart(startingTime.Date.AddMinutes(GetUnitFromDateTime(startingTime) * this.unitLength), time);
+		int minutesSinceStart = GetMinutesSinceStart(startingTime, time);
 		int unitSinceStart = (int)Math.Floor(minutesSinceStart / (float)this.unitLength);
 		return unitSinceStart;
 	}
