@@ -91,7 +91,7 @@ public class ACBarComp : MonoBehaviour {
 	/// <param name="sender">Sender.</param>
 	/// <param name="e">Event arguments.</param>
 	private void HandleScrollComphandleHorizontalMoveFinished(object sender, SEScrollComponentEventArgs e) {
-		SaveScrollCompContetnPos();
+		SaveScrollCompContentPos();
 	}
 
 	/// <summary>
@@ -102,13 +102,13 @@ public class ACBarComp : MonoBehaviour {
 	private void HandleScrollComphandleHorizontalMoveCanceled(object sender, SEScrollComponentEventArgs e) {
 		// The timestamp is taken before saving so HandleDrinkItemClicked can compare against it.
 		scrollingCancelledTime = DateTime.Now;
-		SaveScrollCompContetnPos();
+		SaveScrollCompContentPos();
 	}
 
 	/// <summary>
 	/// Ulozi aktualni pozici kompozitu.
 	/// </summary>
-	private void SaveScrollCompContetnPos() {
+	private void SaveScrollCompContentPos() {
 		ACApplication.AppData.BarSceneData.BarCompContentPos = scrollComp.ContentPosition;
 		ACApplication.AppData.BarSceneData.IsBarCompContentPosValid = true;
 	}

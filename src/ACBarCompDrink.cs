@@ -16,7 +16,7 @@ public class ACBarCompDrink : SEColliderListItem {
 	private int drinkId;
 	private Vector3 touchDownPos;
 	private DateTime touchDownStartTime;
-	private Stopwatch touchStopwath;
+	private Stopwatch touchStopwatch;
 
 	public event EventHandler<PulledOutEventArgs> PulledOut;
 	public event EventHandler<ClickedEventArgs> Clicked;
@@ -37,7 +37,7 @@ public class ACBarCompDrink : SEColliderListItem {
 	/// <param name="drinkId"></param>
 	public void Initialize(int drinkId) {
 		this.drinkId = drinkId;
-		touchStopwath = new Stopwatch();
+		touchStopwatch = new Stopwatch();
 		ACDrink drink = ACApplication.AppData.Drinks.GetDrink(drinkId);
 		drinkImage.spriteId = drinkImage.GetSpriteIdByName(drink.BarCompSpriteName);
 
@@ -78,16 +78,16 @@ public class ACBarCompDrink : SEColliderListItem {
 			Camera.main.ScreenToWorldPoint(new Vector3(touch.position.x, touch.position.y));
 		touchDownPos = touchWorld;
 		touchDownStartTime = DateTime.Now;
-		touchStopwath.Reset();
-		touchStopwath.Start();
+		touchStopwatch.Reset();
+		touchStopwatch.Start();
 	}
 
 	public void OnTouchUp(SETouch touch) {
 		Vector3 touchWorld =
 			Camera.main.ScreenToWorldPoint(new Vector3(touch.position.x, touch.position.y));
 
-		touchStopwath.Stop();
-		long touchTime = touchStopwath.ElapsedMilliseconds;
+		touchStopwatch.Stop();
+		long touchTime = touchStopwatch.ElapsedMilliseconds;
 
 		// kontrola vdalenosti pozice stisku a pusteni
 		Bounds range = new Bounds(touchDownPos, new Vector3(clickMaxPosTolerance*2, clickMaxPosTolerance*2, clickMaxPosTolerance*2));
@@ -97,7 +97,7 @@ public class ACBarCompDrink : SEColliderListItem {
 	}
 
 	public void OnTouchCanceled(SETouch touch) {
-		touchStopwath.Stop();
+		touchStopwatch.Stop();
 	}
 
 	public void OnTouchMoved(SETouch touch) {

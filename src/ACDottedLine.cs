@@ -37,27 +37,27 @@ public class ACDottedLine : MonoBehaviour
 		// pocatecni vzdalenost mezery od okraje grafu
 		float stepDistance = spriteWidth + exactSpacing;
 		// pocatecni pozice
-		float startownPos = spriteWidth / 2.0f + exactSpacing;
+		float startPos = spriteWidth / 2.0f + exactSpacing;
 		// cilova pozice
-		float endownPos = length - (spriteWidth / 2.0f + exactSpacing);
+		float endPos = length - (spriteWidth / 2.0f + exactSpacing);
 
 		// pokud je smer doleva nebo dolu, je treba u vsech hodnot zmenit znamenko
 		if( direction == ACDottedLineDirection.Left || direction == ACDottedLineDirection.Down )
 		{
 			// Left and down are drawn by mirroring the positions, and the draw methods swap them
 			// back into ascending order.
-			startownPos *= -1;
-			endownPos *= -1;
+			startPos *= -1;
+			endPos *= -1;
 		}
 		
 		// nakresli horizontalni sloupec
 		if(direction == ACDottedLineDirection.Right || direction == ACDottedLineDirection.Left)
 		{
-			DrawHorizontalLine(linePrefab, startownPos, endownPos, stepDistance);
+			DrawHorizontalLine(linePrefab, startPos, endPos, stepDistance);
 		}
 		else // nakresli vertikalni sloupec
 		{
-			DrawVerticalLine(linePrefab, startownPos, endownPos, stepDistance);
+			DrawVerticalLine(linePrefab, startPos, endPos, stepDistance);
 		}
 	}
 	

@@ -101,18 +101,18 @@ public class ACReceiptComp : MonoBehaviour
 	
 	private void HandleScrollComphandleHorizontalMoveFinished(object sender, SEScrollComponentEventArgs e)
 	{
-		SaveScrollCompContetnPos();
+		SaveScrollCompContentPos();
 	}
 	
 	private void HandleScrollComphandleHorizontalMoveCanceled(object sender, SEScrollComponentEventArgs e)
 	{
-		SaveScrollCompContetnPos();
+		SaveScrollCompContentPos();
 	}
 
 	/// <summary>
 	/// Saved on both finish and cancel so the position survives scene reloads.
 	/// </summary>
-	private void SaveScrollCompContetnPos()
+	private void SaveScrollCompContentPos()
 	{
 		ACApplication.AppData.BarSceneData.ReceiptCompContentPos = scrollComp.ContentPosition;
 		ACApplication.AppData.BarSceneData.IsReceiptCompContentPosValid = true;	

@@ -35,17 +35,17 @@ public class ACValuesAxis : MonoBehaviour
     float maxValue2 = maxValue / 4 * 3;
     float maxValue3 = maxValue;
     
-    Value1.Text = GetFormatedNumber(maxValue0);
-    Value2.Text = GetFormatedNumber(maxValue1);
-    Value3.Text = GetFormatedNumber(maxValue2);
-    Value4.Text = GetFormatedNumber(maxValue3);
+    Value1.Text = GetFormattedNumber(maxValue0);
+    Value2.Text = GetFormattedNumber(maxValue1);
+    Value3.Text = GetFormattedNumber(maxValue2);
+    Value4.Text = GetFormattedNumber(maxValue3);
     
     Value1.Text += "\n" + GetFormattedMgL(maxValue0);
     Value2.Text += "\n" + GetFormattedMgL(maxValue1);
     Value3.Text += "\n" + GetFormattedMgL(maxValue2);
     Value4.Text += "\n" + GetFormattedMgL(maxValue3);
     
-    string zeroText = GetFormatedNumber(0f) + "\n" + GetFormattedMgL(0f);
+    string zeroText = GetFormattedNumber(0f) + "\n" + GetFormattedMgL(0f);
     if (Value1.Text == Value2.Text || Value1.Text == zeroText) {
       Value1.gameObject.SetActive(false);
     }
@@ -62,7 +62,7 @@ public class ACValuesAxis : MonoBehaviour
   public void SetValue0DottedLine(float permille, float lineYWorldPos) {
     Value0DottedLine.gameObject.SetActive(true);
     Value0DottedLine.transform.position = new Vector3(Value0DottedLine.transform.position.x, lineYWorldPos, Value0DottedLine.transform.position.z);
-    Value0DottedLine.Text = GetFormatedNumber(permille);
+    Value0DottedLine.Text = GetFormattedNumber(permille);
     Value0DottedLine.Text += "\n" + GetFormattedMgL(permille);
     SetValueVisibility(Value1, Value0DottedLine);
     SetValueVisibility(Value2, Value0DottedLine);
@@ -76,7 +76,7 @@ public class ACValuesAxis : MonoBehaviour
   public void SetValue1DottedLine(float permille, float lineYWorldPos) {
     Value1DottedLine.gameObject.SetActive(true);
     Value1DottedLine.transform.position = new Vector3(Value1DottedLine.transform.position.x, lineYWorldPos, Value1DottedLine.transform.position.z);
-    Value1DottedLine.Text = GetFormatedNumber(permille);
+    Value1DottedLine.Text = GetFormattedNumber(permille);
     Value1DottedLine.Text += "\n" + GetFormattedMgL(permille);
     SetValueVisibility(Value1, Value1DottedLine);
     SetValueVisibility(Value2, Value1DottedLine);
@@ -88,7 +88,7 @@ public class ACValuesAxis : MonoBehaviour
   public void SetValue2DottedLine(float permille, float lineYWorldPos) {
     Value2DottedLine.gameObject.SetActive(true);
     Value2DottedLine.transform.position = new Vector3(Value2DottedLine.transform.position.x, lineYWorldPos, Value2DottedLine.transform.position.z);
-    Value2DottedLine.Text = GetFormatedNumber(permille);
+    Value2DottedLine.Text = GetFormattedNumber(permille);
     Value2DottedLine.Text += "\n" + GetFormattedMgL(permille);
     SetValueVisibility(Value1, Value2DottedLine);
     SetValueVisibility(Value2, Value2DottedLine);
@@ -106,7 +106,7 @@ public class ACValuesAxis : MonoBehaviour
     return (permille / 2) + " mg/l";
   }
   
-  private string GetFormatedNumber(float permille) {
+  private string GetFormattedNumber(float permille) {
     permille = Mathf.Round(permille * 10) / 10;
     
     string typedSign = "‰";

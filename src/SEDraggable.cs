@@ -124,14 +124,14 @@ public class SEDraggable : MonoBehaviour, SEITouchableListener
 	/**
 	 * Verifica a intersecção entre o plano que passa pelo objeto e o toque. E informa se este ocorreu.
 	 * Essa intersecção ocorrerá caso a câmera esteja posicionada atrás do objeto, se igual ou na frente a intersecção não irá ocorrer.
-	 * Caso seja detectada a intersecção, a intersetionPoint terá o ponto resultante.
+	 * Caso seja detectada a intersecção, a intersectionPoint terá o ponto resultante.
 	 */
-	private bool TouchIntersectsDraggingPlane(SETouch touch, out Vector3 intersetionPoint)
+	private bool TouchIntersectsDraggingPlane(SETouch touch, out Vector3 intersectionPoint)
 	{
 		Camera currentCamera = GetCamera();
 		if(currentCamera == null)
 		{
-			intersetionPoint = Vector3.zero;
+			intersectionPoint = Vector3.zero;
 			return false;
 		}
 
@@ -142,10 +142,10 @@ public class SEDraggable : MonoBehaviour, SEITouchableListener
 		// that move is then skipped.
 		if (plane.Raycast(ray, out enter)) 
 		{
-			intersetionPoint = ray.GetPoint (enter);
+			intersectionPoint = ray.GetPoint (enter);
 			return true;
 		}
-		intersetionPoint = Vector3.zero;
+		intersectionPoint = Vector3.zero;
 		return false;
 	}
 

@@ -9,7 +9,7 @@ using System.Xml;
 public class SELocale : SEAppComponent {
 	
 	public static string CONFIG_FILE = "Config/Locale";
-	private string defaultLoacale;
+	private string defaultLocale;
 	private string applicationLocale;
 	private List<string> supportedLocales;
 	
@@ -17,7 +17,7 @@ public class SELocale : SEAppComponent {
 		LoadConfigurationFromConfigFile();
 	}
 	
-	public string DefaultLocale { get { return defaultLoacale; } }
+	public string DefaultLocale { get { return defaultLocale; } }
 	public string DeviceLocale { get { return GetLocaleFromUnityLanguage(Application.systemLanguage); } }
 	/// <summary>
 	/// Setting raises LocaleChanged even when the value is unchanged, but only when SEGlobalEvents
@@ -83,9 +83,9 @@ public class SELocale : SEAppComponent {
 			XmlElement root = xmlConfigFile.DocumentElement;
 			// The first default attribute anywhere in the file; if none exists, Value on null
 			// throws and is rethrown as a parsing error.
-			defaultLoacale = root.SelectSingleNode("//@default").Value;
+			defaultLocale = root.SelectSingleNode("//@default").Value;
 			// Starts on the default without raising LocaleChanged.
-			applicationLocale = defaultLoacale;
+			applicationLocale = defaultLocale;
 			
 			XmlNodeList elements = root.SelectNodes("//Locale");
 			supportedLocales = new List<string>();

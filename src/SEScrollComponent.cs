@@ -283,7 +283,7 @@ public class SEScrollComponent : MonoBehaviour, SEIDraggableListener
 	/**
 	 * Método que será chamado quando o evento UserDraggingStarted for disparado
 	*/ 
-	public virtual void OnUSerDraggingStarted()
+	public virtual void OnUserDraggingStarted()
 	{
 		EventHandler<SEScrollComponentEventArgs> handler = UserDraggingStarted;
 		if (handler != null) 
@@ -296,7 +296,7 @@ public class SEScrollComponent : MonoBehaviour, SEIDraggableListener
 	/**
 	 * Método que será chamado quando o evento UserDraggingEnded for disparado
 	*/ 
-	public virtual void OnUSerDraggingEnded()
+	public virtual void OnUserDraggingEnded()
 	{
 		EventHandler<SEScrollComponentEventArgs> handler = UserDraggingEnded;
 		if (handler != null) 
@@ -364,14 +364,14 @@ public class SEScrollComponent : MonoBehaviour, SEIDraggableListener
 		userDragging = true;
 		// Touching the content stops any fling or snap in progress.
 		StopMovement();
-		OnUSerDraggingStarted();
+		OnUserDraggingStarted();
 	}
 
 	public void OnDraggingEnded(Vector3 draggingSpeed)
 	{
 		// Listeners are told the drag ended before the fling is computed, while UserDragging still
 		// reads true.
-		OnUSerDraggingEnded();
+		OnUserDraggingEnded();
 
 		Vector2 contentMinPosition = scrollComponentContent.GetMinPosition(Width, Height, Anchor);
 		Vector2 contentMaxPosition = scrollComponentContent.GetMaxPosition(Width, Height, Anchor);
