@@ -39,8 +39,8 @@ public class ACBarComp : MonoBehaviour {
 		// full extent.
 		SetupScrollCompContentPos();
 
-		scrollComp.HorizontalMoveFinished += HandleScrollComphandleHorizontalMoveFinished;
-		scrollComp.HorizontalMoveCanceled += HandleScrollComphandleHorizontalMoveCanceled;
+		scrollComp.HorizontalMoveFinished += HandleScrollCompHorizontalMoveFinished;
+		scrollComp.HorizontalMoveCanceled += HandleScrollCompHorizontalMoveCanceled;
 	}
 
 	private void SetupScrollCompContentPos() {
@@ -86,20 +86,20 @@ public class ACBarComp : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Handles the scroll comphand horizontal move finished.
+	/// Handles the scroll comp horizontal move finished.
 	/// </summary>
 	/// <param name="sender">Sender.</param>
 	/// <param name="e">Event arguments.</param>
-	private void HandleScrollComphandleHorizontalMoveFinished(object sender, SEScrollComponentEventArgs e) {
+	private void HandleScrollCompHorizontalMoveFinished(object sender, SEScrollComponentEventArgs e) {
 		SaveScrollCompContentPos();
 	}
 
 	/// <summary>
-	/// Handles the scroll comphand horizontal move canceled.
+	/// Handles the scroll comp horizontal move canceled.
 	/// </summary>
 	/// <param name="sender">Sender.</param>
 	/// <param name="e">E.</param>
-	private void HandleScrollComphandleHorizontalMoveCanceled(object sender, SEScrollComponentEventArgs e) {
+	private void HandleScrollCompHorizontalMoveCanceled(object sender, SEScrollComponentEventArgs e) {
 		// The timestamp is taken before saving so HandleDrinkItemClicked can compare against it.
 		scrollingCancelledTime = DateTime.Now;
 		SaveScrollCompContentPos();

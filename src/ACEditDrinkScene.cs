@@ -24,19 +24,19 @@ public class ACEditDrinkScene : ACScene
 		glassSizeComp.Initialize();
 		editedDrinkComp.Initialize();
 		
-		defaultBt.Clicked += HandleDefaultBthandleClicked;
-		okBt.Clicked += HandleOkBthandleClicked;
-		cancelBt.Clicked += HandleCancelBthandleClicked;
+		defaultBt.Clicked += HandleDefaultBtClicked;
+		okBt.Clicked += HandleOkBtClicked;
+		cancelBt.Clicked += HandleCancelBtClicked;
 	}
 	
-	private void HandleDefaultBthandleClicked(object sender, System.EventArgs e)
+	private void HandleDefaultBtClicked(object sender, System.EventArgs e)
 	{
 		// Only resets the pickers; nothing is saved until OK.
 		alcoholVolumeComp.SetDefaultAlcoholVolume();
 		glassSizeComp.SetDefaultGlassSize();
 	}
 	
-	private void HandleOkBthandleClicked(object sender, System.EventArgs e)
+	private void HandleOkBtClicked(object sender, System.EventArgs e)
 	{
 		int editedDrinkId = ACApplication.AppData.EditDrinkSceneData.EditedDrinkId;
 		ACDrink editedDrink = ACApplication.AppData.Drinks.GetDrink(editedDrinkId);
@@ -48,7 +48,7 @@ public class ACEditDrinkScene : ACScene
 		ACApplication.AppSceneDirector.LoadScene("Bar");
 	}
 	
-	private void HandleCancelBthandleClicked(object sender, System.EventArgs e)
+	private void HandleCancelBtClicked(object sender, System.EventArgs e)
 	{
 		ACApplication.AppSceneDirector.LoadScene("Bar");
 	}

@@ -16,7 +16,7 @@ public class ACNoDrinksDialog : MonoBehaviour
 
 	public void Initialize()
 	{
-		okBt.Clicked += HandleOkBthandleClicked;	
+		okBt.Clicked += HandleOkBtClicked;	
 	}
 
 	public void Show(SEScene scene)
@@ -43,7 +43,7 @@ public class ACNoDrinksDialog : MonoBehaviour
 		iTween.MoveFrom(this.gameObject, showTweenArgs);
 	}
 	
-	private void HandleOkBthandleClicked(object sender, System.EventArgs e)
+	private void HandleOkBtClicked(object sender, System.EventArgs e)
 	{
 		scene.SceneEnabled = true;
 		Destroy(this.gameObject);		

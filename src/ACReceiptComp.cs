@@ -36,8 +36,8 @@ public class ACReceiptComp : MonoBehaviour
 		// Restores the scroll offset saved by a previous visit, if any.
 		SetupScrollCompContentPos();
 		
-		scrollComp.HorizontalMoveFinished += HandleScrollComphandleHorizontalMoveFinished;
-		scrollComp.HorizontalMoveCanceled += HandleScrollComphandleHorizontalMoveCanceled;
+		scrollComp.HorizontalMoveFinished += HandleScrollCompHorizontalMoveFinished;
+		scrollComp.HorizontalMoveCanceled += HandleScrollCompHorizontalMoveCanceled;
 	}
 	
 	public void SelectCurrentTimeSection()
@@ -99,12 +99,12 @@ public class ACReceiptComp : MonoBehaviour
 		return sections[0].GetColliderCenterZ();
 	}
 	
-	private void HandleScrollComphandleHorizontalMoveFinished(object sender, SEScrollComponentEventArgs e)
+	private void HandleScrollCompHorizontalMoveFinished(object sender, SEScrollComponentEventArgs e)
 	{
 		SaveScrollCompContentPos();
 	}
 	
-	private void HandleScrollComphandleHorizontalMoveCanceled(object sender, SEScrollComponentEventArgs e)
+	private void HandleScrollCompHorizontalMoveCanceled(object sender, SEScrollComponentEventArgs e)
 	{
 		SaveScrollCompContentPos();
 	}

@@ -34,7 +34,7 @@ public class ACReceiptCompSection : SEColliderListItem {
 		
 		label.Initialize(startTime);
 
-		drinks.BoundsChanged += HandleDrinkshandleBoundsChanged;	
+		drinks.BoundsChanged += HandleDrinksBoundsChanged;	
 		drinks.DrinkPulledOut += HandleDrinksDrinkPulledOut;
 		drinks.Initialize(sectionData);
 	}
@@ -111,7 +111,7 @@ public class ACReceiptCompSection : SEColliderListItem {
 		drinks.AddDrink(drink.DrinkId);
 	}
 
-	private void HandleDrinkshandleBoundsChanged(object sender, System.EventArgs e)
+	private void HandleDrinksBoundsChanged(object sender, System.EventArgs e)
 	{
 		ACReceiptCompSectionDrinks drinksComp = sender as ACReceiptCompSectionDrinks;
 		Bounds drinksBounds = drinksComp.GetBounds();

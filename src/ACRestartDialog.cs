@@ -20,8 +20,8 @@ public class ACRestartDialog : MonoBehaviour
 	
 	public void Initialize()
 	{
-		okBt.Clicked += HandleOkBthandleClicked;	
-		cancelBt.Clicked += HandleCancelBthandleClicked;	
+		okBt.Clicked += HandleOkBtClicked;	
+		cancelBt.Clicked += HandleCancelBtClicked;	
 	}
 
 	public void Show(SEScene scene)
@@ -47,7 +47,7 @@ public class ACRestartDialog : MonoBehaviour
 		iTween.MoveFrom(this.gameObject, showTweenArgs);
 	}
 	
-	private void HandleOkBthandleClicked(object sender, System.EventArgs e)
+	private void HandleOkBtClicked(object sender, System.EventArgs e)
 	{
 		// Raised before the scene is re-enabled and the dialog destroyed, so listeners can still
 		// act on the scene.
@@ -56,7 +56,7 @@ public class ACRestartDialog : MonoBehaviour
 		Destroy(this.gameObject);		
 	}
 	
-	private void HandleCancelBthandleClicked(object sender, System.EventArgs e)
+	private void HandleCancelBtClicked(object sender, System.EventArgs e)
 	{
 		scene.SceneEnabled = true;
 		Destroy(this.gameObject);		
