@@ -59,11 +59,11 @@ public class ACAboutScrollComp : MonoBehaviour
   }
 
   private SEColliderListItem InstantiateSectionText(string textKey) {
-    CCText titleText = Instantiate(sectionTextPrefab);
-    titleText.gameObject.SetActive(true);
-    titleText.Text = GetLocalizedText(textKey);
-    SetupBoxCollider(titleText);
-    return titleText.GetComponent<SEColliderListItem>();
+    CCText sectionText = Instantiate(sectionTextPrefab);
+    sectionText.gameObject.SetActive(true);
+    sectionText.Text = GetLocalizedText(textKey);
+    SetupBoxCollider(sectionText);
+    return sectionText.GetComponent<SEColliderListItem>();
   }
   
   private SEColliderListItem InstantiateGap(SEColliderListItem gapPrefab) {

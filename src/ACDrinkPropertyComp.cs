@@ -107,9 +107,9 @@ public class ACDrinkPropertyComp : MonoBehaviour
 	{
 		// Nothing is selected if no generated value equals ValueDef exactly, for example when
 		// ValueDef is not min plus a whole number of increments.
-		foreach (SEListItem sEListItem in listItems)
+		foreach (SEListItem listItem in listItems)
 		{
-			ACDrinkPropertyCompItem drinkPropertyCompItem = sEListItem as ACDrinkPropertyCompItem;
+			ACDrinkPropertyCompItem drinkPropertyCompItem = listItem as ACDrinkPropertyCompItem;
 			if (drinkPropertyCompItem.PropertyValue == drinkPropertyValues.ValueDef)
 			{
 				// Unlike Initialize, this change is animated over one second.

@@ -37,8 +37,8 @@ public class ACDrinks {
 				// If no record matches, drinkData is null and ACDrink's constructor throws when it
 				// reads the alcoholVolume field.
 				ACDrinkData_v1_0 drinkData = this.drinksPersistData.drinks.Find(obj => obj.id == id);
-				ACDrink myDrink = new ACDrink(drinkData, drinkNode);
-				drinks.Add(myDrink.Id, myDrink);
+				ACDrink drink = new ACDrink(drinkData, drinkNode);
+				drinks.Add(drink.Id, drink);
 			}
 		} else {
 			// When the file is missing, the dictionary stays empty and any later GetDrink throws.

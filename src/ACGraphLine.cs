@@ -25,11 +25,11 @@ public class ACGraphLine : MonoBehaviour
 		float scale = size / 64.0f;
 
 		// rotace podle vektoru
-		Vector3 vykon = b - a;
+		Vector3 direction = b - a;
 		Vector3 base_dir = new Vector3(1, 0, 0);
 		// Vector3.Angle is unsigned from 0 to 180, so the sign is restored from the y difference
 		// below.
-		float angle = Vector3.Angle(vykon, base_dir);
+		float angle = Vector3.Angle(direction, base_dir);
 		
 		// Pokud bod je o nize, tak je uhel zaporny, protoze po kruznici ide naprav.
 		if(b.y < a.y) angle = -angle;

@@ -67,20 +67,20 @@ public class ACGraphScene : ACScene
     /// </summary>
     private void ComputeAndShowGraph()
     {
-        // Passed to the calculator as its first argument. The value is not explained here.
-        int datumCasKonecDina = 60;
+        // The curve has one value per unit of this many minutes.
+        int unitLength = 60;
         // The weight is cut to whole kilograms.
-        int hmotnost = (int)ACApplication.AppData.Player.WeightKg;
+        int weight = (int)ACApplication.AppData.Player.WeightKg;
         ACPlayer.SexType sex = ACApplication.AppData.Player.Sex;
-        ACSex vsex = ACSex.Male;
+        ACSex calculatorSex = ACSex.Male;
 
         // Any sex other than Female is computed as Male.
         if (sex == ACPlayer.SexType.Female)
         {
-            vsex = ACSex.Female;
+            calculatorSex = ACSex.Female;
         }
 
-        ACBACCalculator counter = new ACBACCalculator(datumCasKonecDina, vsex, hmotnost);
+        ACBACCalculator calculator = new ACBACCalculator(unitLength, calculatorSex, weight);
         
         List<ACReceiptSection> sections = ACApplication.AppData.Receipt.GetSections();
         
@@ -88,12 +88,12 @@ public class ACGraphScene : ACScene
         {
             // Drinks are added per receipt section with that section's start time, and Compute
             // must run after all sections are added.
-            counter.AddDrinks(sec.StartTime, sec.Drinks);            
+            calculator.AddDrinks(sec.StartTime, sec.Drinks);            
         }
         
-        counter.Compute();
+        calculator.Compute();
 
-        this.DisplayGraph(counter.PermilleValues, counter.UnitLength, counter.StartingUnit);
+        this.DisplayGraph(calculator.PermilleValues, calculator.UnitLength, calculator.StartingUnit);
     }
 
 	// callback from button bar

@@ -93,9 +93,9 @@ public class ACGraphScrollContent : SEScrollComponentContent
     int lastUnit = startingUnit + permilleValues.Count - 1;
     int elapsedDays;
     string lastTime = GetFormattedTime(lastUnit, out elapsedDays);
-    int lastTimeMinutes = (int)(Mathf.Floor(lastUnit * minutesInUnit / 60f) % 24);
+    int lastTimeHourOfDay = (int)(Mathf.Floor(lastUnit * minutesInUnit / 60f) % 24);
     int lastTimeHours = (int)Mathf.Floor((lastUnit - startingUnit) * minutesInUnit / 60f);
-    DetailedInfo.SetZeroPromilleInfo(lastTimeMinutes, elapsedDays, lastTimeHours, maxPermille);
+    DetailedInfo.SetZeroPromilleInfo(lastTimeHourOfDay, elapsedDays, lastTimeHours, maxPermille);
     // Adds 800 px after the last sample so the end of the graph can scroll past the left edge.
     width = permilleValues.Count * GRAPH_VALUE_HOUR_INTERVAL + 800f;
   }
@@ -130,14 +130,14 @@ public class ACGraphScrollContent : SEScrollComponentContent
     GameObject newGraphPoint = (GameObject)Instantiate(GraphPoint);
     newGraphPoint.gameObject.SetActive(true);
     ACGraphPoint acGraphPoint = newGraphPoint.GetComponent<ACGraphPoint>();
-    SETouchable component = newGraphPoint.GetComponent<SETouchable>();
+    SETouchable touchable = newGraphPoint.GetComponent<SETouchable>();
 		
     newGraphPoint.transform.parent = gameObject.transform;
     newGraphPoint.transform.localPosition = new Vector3(position.x, position.y, graphPointsZIndex);
     
     acGraphPoint.SetPosition(position.x, position.y);
     // Gives the point the scroll collider so a touch on it can still start a scroll.
-    component.ScrollCollider = scrollComponent.GetComponent<Collider>();
+    touchable.ScrollCollider = scrollComponent.GetComponent<Collider>();
     acGraphPoint.Setup(this, level, formattedTime);
     
     graphPoints.Add(acGraphPoint);
@@ -146,9 +146,9 @@ public class ACGraphScrollContent : SEScrollComponentContent
   private void AddTimePoint(float position, string text) {
     GameObject newTimePoint = (GameObject)Instantiate(TimePoint);
     newTimePoint.gameObject.SetActive(true);
-    ACTimePoint component = newTimePoint.GetComponent<ACTimePoint>();
+    ACTimePoint timePoint = newTimePoint.GetComponent<ACTimePoint>();
     
-    component.SetCaption(text);
+    timePoint.SetCaption(text);
     
     newTimePoint.transform.parent = gameObject.transform;
     newTimePoint.transform.localPosition = new Vector3(position, 0f, -1f);
@@ -203,17 +203,17 @@ public class ACGraphScrollContent : SEScrollComponentContent
   }
 
   /// <summary>
-  /// The hour parameter is a count of units, not hours; minutesInUnit converts it. For example,
-  /// unit 75 with 20-minute units gives 1500 min, which is "01:00" with 1 elapsed day.
+  /// The unit parameter is a count of units; minutesInUnit converts it. For example, unit 75 with
+  /// 20-minute units gives 1500 min, which is "01:00" with 1 elapsed day.
   /// </summary>
-  private string GetFormattedTime(float hour) {
+  private string GetFormattedTime(float unit) {
     int days;
-    return GetFormattedTime(hour, out days);
+    return GetFormattedTime(unit, out days);
   }
 
-  private string GetFormattedTime(float hour, out int elapsedDays) {
+  private string GetFormattedTime(float unit, out int elapsedDays) {
     // Rounded to whole minutes first, so a fraction just below a whole hour rolls over to it.
-    float totalMinutes = Mathf.Round(hour * minutesInUnit);
+    float totalMinutes = Mathf.Round(unit * minutesInUnit);
     float totalHours = totalMinutes / 60;
     int wholeHours = (int)Mathf.Floor(totalHours);
     int minutes = (int)Mathf.Round((totalHours - wholeHours) * 60);
@@ -232,8 +232,8 @@ public class ACGraphScrollContent : SEScrollComponentContent
     return formattedTime;
   }
 
-  public bool IsMidnight(float hour) {
-    float totalMinutes = hour * minutesInUnit;
+  public bool IsMidnight(float unit) {
+    float totalMinutes = unit * minutesInUnit;
     float totalHours = totalMinutes / 60;
     int wholeHours = (int)Mathf.Floor(totalHours);
     int minutes = (int)Mathf.Round((totalHours - wholeHours) * 60);
@@ -258,17 +258,17 @@ public class ACGraphScrollContent : SEScrollComponentContent
     acGraphLineEnd.SetPosition(b);
   }
 
-  private void CheckAddingGraphPoint(int startHour, int hoursCount, float lastPermille, float permille, float maxPermille, Vector3 a, Vector3 b) {
+  private void CheckAddingGraphPoint(int startingUnit, int unitsCount, float lastPermille, float permille, float maxPermille, Vector3 a, Vector3 b) {
     foreach (var permilleLevel in permilleLevels) {
       // A level counts when the segment rises to it or through it, or when both ends sit exactly
       // on it. Falling segments never add points.
       if ((permilleLevel.Key > lastPermille && permilleLevel.Key <= permille) || (permilleLevel.Key == lastPermille && permilleLevel.Key == permille)) {
-        DisplayGraphPoint(startHour, hoursCount, permilleLevel.Key, permilleLevel.Value, lastPermille, permille, maxPermille, a, b);
+        DisplayGraphPoint(startingUnit, unitsCount, permilleLevel.Key, permilleLevel.Value, lastPermille, permille, maxPermille, a, b);
       }
     }
   }
   
-  private void DisplayGraphPoint(int startHour, int hoursCount, float pointPermille, int level, float lastPermille, float permille, float maxPermille, Vector3 a, Vector3 b) {
+  private void DisplayGraphPoint(int startingUnit, int unitsCount, float pointPermille, int level, float lastPermille, float permille, float maxPermille, Vector3 a, Vector3 b) {
     float graphPosition = GetGraphPositionFromPermille(pointPermille, maxPermille);
     float x = a.x;
     // Intersects the segment with the horizontal plane at the level's height to find the x where
@@ -282,9 +282,9 @@ public class ACGraphScrollContent : SEScrollComponentContent
     float distanceFromA = x - a.x;
     // Converts the pixel offset into fractional units. For example, 50 px gives half a unit past
     // the previous sample.
-    float hoursDistance = 1 / GRAPH_VALUE_HOUR_INTERVAL * distanceFromA;
-    float hour = (float)(startHour + hoursCount - 1) + hoursDistance;
-    string time = GetFormattedTime(hour);
+    float unitsDistance = 1 / GRAPH_VALUE_HOUR_INTERVAL * distanceFromA;
+    float unit = (startingUnit + unitsCount - 1) + unitsDistance;
+    string time = GetFormattedTime(unit);
     AddGraphPoint(level, time, new Vector2(x, graphPosition));
   }
 

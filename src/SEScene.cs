@@ -30,19 +30,19 @@ public abstract class SEScene : MonoBehaviour {
 		// The first collider seeds the bounds, since encapsulating from zero would drag in the
 		// origin.
 		Bounds bounds = new Bounds(Vector3.zero, Vector3.zero);
-		bool firstRun = false;
+		bool initialized = false;
 		Collider[] gameObjectColliders = gameObject.GetComponentsInChildren<Collider>();
 		foreach (Collider coll in gameObjectColliders) {
 			Bounds collbounds = coll.bounds;
-			if (!firstRun) {
+			if (!initialized) {
 				bounds = collbounds;
-				firstRun = true;
+				initialized = true;
 			} else {
 				bounds.Encapsulate(collbounds);
 			}
 		}	
 		// Without colliders, no blocker is made.
-		if (firstRun)
+		if (initialized)
 			touchDisabledCollider = InitTouchDisabledCollider(bounds);
 	}
 	
