@@ -50,7 +50,7 @@ public class ACBarComp : MonoBehaviour {
 	}
 
 	private ACBarCompDrink InitDrinkItem(int drinkId) {
-		ACBarCompDrink drinkItem = Instantiate(drinkPrefab) as ACBarCompDrink;
+		ACBarCompDrink drinkItem = Instantiate(drinkPrefab);
 		drinkItem.gameObject.SetActive(true);
 		drinkItem.Initialize(drinkId);
 		return drinkItem;

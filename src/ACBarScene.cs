@@ -76,7 +76,7 @@ public class ACBarScene : ACScene {
 	/// <param name="e"></param>
 	private void RestartBtClicked(object sender, EventArgs e) {
 		// A new dialog is created on every click.
-		ACRestartDialog restartDialog = Instantiate(restartDialogPrefab) as ACRestartDialog;
+		ACRestartDialog restartDialog = Instantiate(restartDialogPrefab);
 		restartDialog.Initialize();
 		restartDialog.OkBtClicked += HandleRestartDialogOkBtClicked;
 		restartDialog.Show(this);
@@ -104,7 +104,7 @@ public class ACBarScene : ACScene {
 			ReplaceScene("Graph");
 		}
 		else {
-			ACNoDrinksDialog noDrinkDialog = Instantiate(noDrinkDialogPrefab) as ACNoDrinksDialog;
+			ACNoDrinksDialog noDrinkDialog = Instantiate(noDrinkDialogPrefab);
 			noDrinkDialog.Initialize();
 			noDrinkDialog.Show(this);
 		}
@@ -144,7 +144,7 @@ public class ACBarScene : ACScene {
 	/// <param name="eventArgs"></param>
 	private void HandleBarCompDrinkPulledOut(object sender, ACBarCompDrink.PulledOutEventArgs eventArgs) {
 		// The prefab is inactive, so the copy has to be activated.
-		ACBarCompPulledOutDrink pulledOutDrink = Instantiate(barComp.pulledOutDrinkPrefab) as ACBarCompPulledOutDrink;
+		ACBarCompPulledOutDrink pulledOutDrink = Instantiate(barComp.pulledOutDrinkPrefab);
 		pulledOutDrink.gameObject.SetActive(true);
 		pulledOutDrink.Initialize(eventArgs.DrinkId, eventArgs.FingerId);
 		pulledOutDrink.transform.parent = transform;

@@ -33,7 +33,7 @@ public class ACDottedLine : MonoBehaviour
 		// nejkratsi mozna vzdalenost mezi dvema mezerkama
 		int stepsCount = (int)(length / (spriteWidth + spriteSpacing));
 		// presna delka mezery
-		float exactSpacing = length / (float)stepsCount - spriteWidth;
+		float exactSpacing = length / stepsCount - spriteWidth;
 		// pocatecni vzdalenost mezery od okraje grafu
 		float stepDistance = spriteWidth + exactSpacing;
 		// pocatecni pozice

@@ -85,7 +85,7 @@ public class ACDrinkPropertyComp : MonoBehaviour
     /// </summary>
 	private ACDrinkPropertyCompItem InitScrollItem(float itemValue, int numberDecimalDigits)
 	{
-		ACDrinkPropertyCompItem listItem = GameObject.Instantiate(itemPrefab) as ACDrinkPropertyCompItem;
+		ACDrinkPropertyCompItem listItem = GameObject.Instantiate(itemPrefab);
 		listItem.gameObject.SetActive(true);
 		listItem.Initialize(itemValue, numberDecimalDigits);
 		return listItem;

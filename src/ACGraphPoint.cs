@@ -69,7 +69,7 @@ public class ACGraphPoint : MonoBehaviour
 	{
 		// Each call creates a new line object under the point; calling it again leaves the
 		// previous one in place.
-		line = GameObject.Instantiate(DottedLine) as GameObject;
+		line = GameObject.Instantiate(DottedLine);
 		line.gameObject.SetActive(true);
 		line.transform.parent = transform;
 		line.transform.localPosition = Vector3.zero;

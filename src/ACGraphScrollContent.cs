@@ -58,7 +58,7 @@ public class ACGraphScrollContent : SEScrollComponentContent
     Vector3 lastPoint = Vector3.zero;
     float lastPermille = 0f;
     for (int i = 0; i < permilleValues.Count; i++) {
-      float permille = (float)permilleValues[i];
+      float permille = permilleValues[i];
       float graphPosition = GetGraphPositionFromPermille(permille, maxPermille);
       Vector3 currentPoint = new Vector3(i * GRAPH_VALUE_HOUR_INTERVAL, graphPosition, 0f);
       
@@ -127,7 +127,7 @@ public class ACGraphScrollContent : SEScrollComponentContent
       return;
     }
 
-    GameObject newGraphPoint = (GameObject)Instantiate(GraphPoint);
+    GameObject newGraphPoint = Instantiate(GraphPoint);
     newGraphPoint.gameObject.SetActive(true);
     ACGraphPoint acGraphPoint = newGraphPoint.GetComponent<ACGraphPoint>();
     SETouchable touchable = newGraphPoint.GetComponent<SETouchable>();
@@ -144,7 +144,7 @@ public class ACGraphScrollContent : SEScrollComponentContent
   }
   
   private void AddTimePoint(float position, string text) {
-    GameObject newTimePoint = (GameObject)Instantiate(TimePoint);
+    GameObject newTimePoint = Instantiate(TimePoint);
     newTimePoint.gameObject.SetActive(true);
     ACTimePoint timePoint = newTimePoint.GetComponent<ACTimePoint>();
     
@@ -245,13 +245,13 @@ public class ACGraphScrollContent : SEScrollComponentContent
   }
 
   private void AddGraphLine(Vector3 a, Vector3 b) {
-    GameObject newLine = (GameObject)Instantiate(GraphLine);
+    GameObject newLine = Instantiate(GraphLine);
     newLine.gameObject.SetActive(true);
     newLine.transform.parent = transform;
     ACGraphLine acGraphLine = newLine.GetComponent<ACGraphLine>();
     acGraphLine.SetPosition(a, b);
     
-    GameObject newLineEnd = (GameObject)Instantiate(GraphLineEnd);
+    GameObject newLineEnd = Instantiate(GraphLineEnd);
     newLineEnd.gameObject.SetActive(true);
     newLineEnd.transform.parent = transform;
     ACGraphLineEnd acGraphLineEnd = newLineEnd.GetComponent<ACGraphLineEnd>();
@@ -289,7 +289,7 @@ public class ACGraphScrollContent : SEScrollComponentContent
   }
 
   private void AddMidnightLine(float xValue) {
-    GameObject newMidnightLine = (GameObject)Instantiate(DottedLine);
+    GameObject newMidnightLine = Instantiate(DottedLine);
     newMidnightLine.gameObject.SetActive(true);
     newMidnightLine.transform.parent = gameObject.transform;
     newMidnightLine.transform.localPosition = new Vector3(xValue, 0f, -1f);
@@ -311,7 +311,7 @@ public class ACGraphScrollContent : SEScrollComponentContent
     if (maxAllowedPermilleLevel > maxPermille) {
       return;
     }
-    GameObject dottedLine = (GameObject)Instantiate(DottedLine);
+    GameObject dottedLine = Instantiate(DottedLine);
     dottedLine.gameObject.SetActive(true);
     float lineYPos = GetGraphPositionFromPermille(maxAllowedPermilleLevel, maxPermille);
     // Threshold lines are parented to the scroll content's parent, so they stay fixed while the
@@ -336,7 +336,7 @@ public class ACGraphScrollContent : SEScrollComponentContent
     if (maxAllowedPermilleLevel > maxPermille) {
       return;
     }
-    GameObject dottedLine = (GameObject)Instantiate(DottedLine);
+    GameObject dottedLine = Instantiate(DottedLine);
     dottedLine.gameObject.SetActive(true);
     float lineYPos = GetGraphPositionFromPermille(maxAllowedPermilleLevel, maxPermille);
     dottedLine.transform.parent = gameObject.transform.parent;
@@ -358,7 +358,7 @@ public class ACGraphScrollContent : SEScrollComponentContent
     if (maxAllowedPermilleLevel > maxPermille) {
       return;
     }
-    GameObject dottedLine = (GameObject)Instantiate(DottedLine);
+    GameObject dottedLine = Instantiate(DottedLine);
     dottedLine.gameObject.SetActive(true);
     float lineYPos = GetGraphPositionFromPermille(maxAllowedPermilleLevel, maxPermille);
     dottedLine.transform.parent = gameObject.transform.parent;

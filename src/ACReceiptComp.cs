@@ -68,7 +68,7 @@ public class ACReceiptComp : MonoBehaviour
 
 	private ACReceiptCompSection InitSection(ACReceiptSection sectionData)
 	{
-		ACReceiptCompSection section = Instantiate(sectionPrefab) as ACReceiptCompSection;
+		ACReceiptCompSection section = Instantiate(sectionPrefab);
 		section.gameObject.SetActive(true);
 		
 		section.DrinkPulledOut += HandleSectionDrinkPulledOut;
@@ -83,7 +83,7 @@ public class ACReceiptComp : MonoBehaviour
 		// Cancels the list's own touch so the scroll does not move while the drink is dragged.
 		GetComponent<SETouchable>().CancelTouch();
 		
-		ACReceiptCompPulledOutDrink pulledOutDrink = Instantiate(pulledOutDrinkPrefab) as ACReceiptCompPulledOutDrink;
+		ACReceiptCompPulledOutDrink pulledOutDrink = Instantiate(pulledOutDrinkPrefab);
 		pulledOutDrink.gameObject.SetActive(true);
 		
 		pulledOutDrink.Initialize(eventArgs.DrinkId, eventArgs.FingerId);

@@ -67,7 +67,7 @@ public class ACReceiptCompSectionDrinks : MonoBehaviour
 	
 	private ACReceiptCompDrink InitDrink(int drinkId)
 	{
-		ACReceiptCompDrink drink = Instantiate(drinkPrefab) as ACReceiptCompDrink;
+		ACReceiptCompDrink drink = Instantiate(drinkPrefab);
 		drink.gameObject.SetActive(true);
 		drink.Initialize(drinkId);
 		drink.PulledOut += HandleDrinkPulledOut;
@@ -86,7 +86,7 @@ public class ACReceiptCompSectionDrinks : MonoBehaviour
 	
 	private ACReceiptCompDrinkSilhouette InitDrinkSilhouette()
 	{
-		ACReceiptCompDrinkSilhouette drinkSilhouette = Instantiate(drinkSilhouettePrefab) as ACReceiptCompDrinkSilhouette;
+		ACReceiptCompDrinkSilhouette drinkSilhouette = Instantiate(drinkSilhouettePrefab);
 		drinkSilhouette.gameObject.SetActive(true);
 		return drinkSilhouette;
 	}

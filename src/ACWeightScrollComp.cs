@@ -49,11 +49,11 @@ public class ACWeightScrollComp : MonoBehaviour
 		// one.
 		if (weight < 100) 
 		{
-			weightItem = Instantiate (twoDigitsItem) as ACWeightScrollCompItem;
+			weightItem = Instantiate (twoDigitsItem);
 		} 
 		else 
 		{
-			weightItem = Instantiate (threeDigitsItem) as ACWeightScrollCompItem;
+			weightItem = Instantiate (threeDigitsItem);
 		}
 		weightItem.gameObject.SetActive (true);
 		weightItem.Weight = weight;
