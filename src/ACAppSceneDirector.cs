@@ -374,8 +374,6 @@ public class ACAppSceneDirector : SEAppComponent, SEIAppSceneDirector
         string scenePrefabPath = GetScenePrefabPath(sceneName);
         GameObject sceneObj = UnityEngine.GameObject.Instantiate(UnityEngine.Resources.Load(scenePrefabPath)) as GameObject;
 
-        ACScene sceneScript = sceneObj.GetComponent<ACScene>();
-
-        return sceneScript;
+        return sceneObj.GetComponent<ACScene>();
     }
 }

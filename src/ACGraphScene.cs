@@ -26,9 +26,7 @@ public class ACGraphScene : ACScene
 	{
 		Bounds backgroundLocalBounds = bg.GetUntrimmedBounds();
 		Vector3 backgroundWorldCenter = bg.transform.TransformPoint(backgroundLocalBounds.center);
-		Bounds bounds = new Bounds(backgroundWorldCenter, backgroundLocalBounds.size);
-		
-		return bounds;
+		return new Bounds(backgroundWorldCenter, backgroundLocalBounds.size);
 	}
 	
 	/// <summary>

@@ -112,8 +112,7 @@ public class ACGraphScrollContent : SEScrollComponentContent
   }
 
   public override Bounds GetBounds() {
-    Bounds bounds = new Bounds(new Vector3(width / 2, height / 2, 0), new Vector3(width, height, 0));
-    return bounds;
+    return new Bounds(new Vector3(width / 2, height / 2, 0), new Vector3(width, height, 0));
   }
 
   /// <summary>

@@ -39,8 +39,7 @@ public class SEApplication {
 	/// </summary>
 	public static T GetAppComponent<T>() where T:SEAppComponent {
 		try {
-			T component = appComponents[typeof(T)] as T;
-			return component;
+			return appComponents[typeof(T)] as T;
 		} catch (KeyNotFoundException) {
 			return null;
 		}

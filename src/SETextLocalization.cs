@@ -21,8 +21,7 @@ public class SETextLocalization : SEAppComponent {
 		CheckLoadedLocale();
 		if (localizedItems == null) return null;
 		try {
-			SELocalizedItem localizedItem = localizedItems[key];
-			return localizedItem;
+			return localizedItems[key];
 		} catch(KeyNotFoundException) {
 			Debug.LogWarning("Nelze nelezt lokalizovanou polozku pro klic '" + key +"'");
 			return null;
