@@ -23,7 +23,7 @@ public class ACDrinks {
 		this.drinksPersistData = drinksPersistData;
 		drinks = new Dictionary<int, ACDrink>();
 		// Path is relative to a Resources folder and given without an extension.
-		string filePath = "Others/Drinks";
+		string filePath = ACAppConsts.drinksXmlPath;
 		TextAsset drinksTextAsset = Resources.Load(filePath) as TextAsset;
 		if (drinksTextAsset != null) {
 			XmlDocument doc = new XmlDocument();

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Diagnostics;           // Stopwatch
 using System.Globalization;
 using System.Xml;
 

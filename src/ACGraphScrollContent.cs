@@ -294,7 +294,7 @@ public class ACGraphScrollContent : SEScrollComponentContent
     newMidnightLine.transform.localPosition = new Vector3(xValue, 0f, -1f);
     
     ACDottedLine acDottedLine = newMidnightLine.GetComponent<ACDottedLine>();
-    acDottedLine.DrawWhiteLine(ACDottedLineDirection.Up, 458f);
+    acDottedLine.DrawWhiteLine(ACDottedLineDirection.Up, height);
   }
 
   private void InitDottedGreenLine(float maxPermille) {

@@ -179,7 +179,7 @@ public class SEDraggable : MonoBehaviour, SEITouchableListener
 			float diffTime = Time.time - timePosition.time;
 			
 			// Controle para que, em baixas frequencias do dispositivo ele não fique lerdo no resultado final
-			if(diffTime > 0.01f)
+			if(diffTime > TimePosition.INTERVAL)
 			{ 
 				draggingSpeed = (objectPosition - timePosition.position) / diffTime;
 				draggingSpeedValid = true;
